@@ -93,7 +93,7 @@ public static class Scenes
 
 		Box("Floor", 25f, 0f, 70f, 10f, false, -5f);
 		Box("Floor", 212.5f, -87.15f, 315f, 10f, false, -5f);
-		Box("FallTrigger", 180f, -120f, 1000f, 2f, true);
+		Box("FallTrigger", 180f, -120f, 1000f, 2f, true).AddComponent<FallTrigger>();
 		foreach (Vector2 at in new[] { new Vector2(10f, 0f), new Vector2(280f, -87.15f), new Vector2(316f, -87.15f) }) {
 			GameObject flag = Box("Checkpoint", at.x, at.y, 1f, 3f, true, 1.5f);
 			Saver saver = flag.AddComponent<Saver>();
