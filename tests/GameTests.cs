@@ -308,6 +308,9 @@ public class GameTests
 		Assert.Contains(At(320.66f, -85.652f), c => c.GetComponent<Block>());
 		Assert.True(CameraController.hold);
 		Assert.True(Boss.bossActive);
+		Run("wait 4");
+		Assert.NotEqual(-80f, Find<Boss>().transform.position.y);
+		Assert.True(output.ToString().Contains("sound: boss shot") || output.ToString().Contains("sound: spike"));
 		for (int i = 0; i < 400 && Find<Boss>(); i++) Run("press fire", "wait 0.4");
 		Assert.False(Find<Boss>());
 		Assert.Equal(8, Count(output.ToString(), "sound: boss hurt"));
@@ -330,5 +333,123 @@ public class GameTests
 		Run("click win", "wait 0.1");
 		Assert.Equal(0, Engine.scene);
 		Assert.Equal(1f, Time.timeScale);
+	}
+
+	// The rules the jobs rest on
+
+	[Fact]
+	public void LivesCapAtThreeSoAHeartStaysAtFullLives()
+	{
+		Continue(13f, 0f);
+		Hero.Lives = 4;
+		Assert.Equal(3, Hero.lives);
+		Run("press right", "wait 1");
+		Assert.True(Find<Heart>());
+		Assert.DoesNotContain("sound: power up", output.ToString());
+	}
+
+	[Fact]
+	public void FiringWaitsForTheRateAndTheReload()
+	{
+		Run("click new", "wait 0.1", "press fire", "wait 0.1", "press fire", "wait 0.1");
+		Assert.Equal(2, Hero.bullets);
+		Run("wait 0.3", "press fire", "wait 0.5");
+		Assert.Equal(0, Hero.bullets);
+		Assert.False(Find<BulletBar>().transform.GetChild(0).gameObject.activeSelf);
+		Run("press fire", "wait 1.5");
+		Assert.Equal(0, Hero.bullets);
+		Run("wait 0.5");
+		Assert.Equal(3, Hero.bullets);
+		Assert.True(Find<BulletBar>().transform.GetChild(2).gameObject.activeSelf);
+		Assert.Contains("sound: reload", output.ToString());
+		Run("wait 0.5");
+		Assert.Equal(3, Hero.bullets);
+	}
+
+	[Fact]
+	public void HitsWithinHalfASecondDoNotCountAndTheThirdKillsTheHero()
+	{
+		PlayerPrefs.SetInt("deaths", 48);
+		Continue(28.5f, 0f);
+		for (int deaths = 49; deaths <= 50; deaths++) {
+			Run("press right");
+			while (Hero.lives == 3) Run("wait 0.02");
+			Run("wait 0.2", "release right", "wait 0.2");
+			Assert.Equal(2, Hero.lives);
+			Run("wait 1");
+			Assert.Equal(deaths, PlayerPrefs.GetInt("deaths"));
+			Assert.InRange(Hero.transform.position.x, 28.4f, 28.6f);
+			Assert.Equal(3, Hero.lives);
+			Assert.Equal(deaths - 49, Count(output.ToString(), "play games: achievement ACHIEVEMENT_ID_PLACEHOLDER 100"));
+		}
+	}
+
+	[Fact]
+	public void AStoneSpikesAndTheBossEachTakeALife()
+	{
+		Continue(340f, -87.15f);
+		Object.Instantiate(Resources.Load<Stone>("Stone"), new Vector3(340f, -80f, 0f), new Quaternion());
+		Run("wait 3.5");
+		Assert.Equal(2, Hero.lives);
+		Assert.False(Find<Stone>());
+		GameObject spikes = Find<Boss>().downSpikes;
+		spikes.SetActive(true);
+		spikes.transform.position = new Vector3(336f, -86.65f);
+		Run("wait 0.1");
+		spikes.SetActive(false);
+		Assert.Equal(1, Hero.lives);
+		Run("wait 3");
+		Find<Boss>().transform.position = new Vector3(340f, -86f);
+		Run("wait 0.1");
+		Assert.Equal(1, PlayerPrefs.GetInt("deaths"));
+	}
+
+	[Fact]
+	public void TwoJumpsAtMostABlockOverheadEndsTheRiseAndFallSpeedIsCapped()
+	{
+		Run("click new", "wait 0.1");
+		for (int i = 0; i < 3; i++) Run("press jump", "wait 0.5", "release jump", "wait 0.1");
+		Assert.Equal(2, Count(output.ToString(), "sound: jump"));
+		Run("wait 3");
+		Object.Instantiate(Resources.Load<Block>("Block"), new Vector3(0f, 3.6f, 0f), new Quaternion());
+		Run("press jump", "wait 2");
+		Assert.True(Hero.transform.position.y < 0.5f);
+		Run("release jump", "wait 2");
+		Hero.mJump();
+		Assert.Equal(10f, Hero.GetComponent<Rigidbody2D>().velocity.y);
+		Hero.transform.position = new Vector3(-20f, 0f);
+		Run("wait 4");
+		Assert.Equal(-25f, Hero.GetComponent<Rigidbody2D>().velocity.y, 0.5f);
+	}
+
+	[Fact]
+	public void OnlyHeroBulletsHurtTheBossAndNotWithinOneAndAHalfSeconds()
+	{
+		Continue(20f, 0f);
+		Bullet prefab = Resources.Load<Bullet>("Bullet");
+		Vector3 boss = Find<Boss>().transform.position;
+		Object.Instantiate(prefab, boss, new Quaternion()).Boss = true;
+		Run("wait 0.1");
+		Assert.DoesNotContain("sound: boss hurt", output.ToString());
+		for (int i = 0; i < 2; i++) {
+			Object.Instantiate(prefab, boss, new Quaternion()).BulletCharacter = true;
+			Run("wait 0.5");
+		}
+		Assert.Equal(1, Count(output.ToString(), "sound: boss hurt"));
+		Assert.Equal(0.5f, Find<Boss>().GetComponent<SpriteRenderer>().color.g);
+		Run("wait 1");
+		Object.Instantiate(prefab, boss, new Quaternion()).BulletCharacter = true;
+		Run("wait 0.1");
+		Assert.Equal(2, Count(output.ToString(), "sound: boss hurt"));
+	}
+
+	[Fact]
+	public void FinishingAtSixMinutesEarnsOnlyTheUnderEightAchievement()
+	{
+		PlayerPrefs.SetFloat("min", 6f);
+		Continue(356f, -87.15f);
+		Run("press right", "wait 1");
+		Assert.Equal(2, Count(output.ToString(), "play games: achievement"));
+		Assert.Contains("play games: achievement CgkIkra2pMAUEAIQBQ 100", output.ToString());
 	}
 }
