@@ -20,10 +20,8 @@ public static class Game
 
 	static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
-	static Action Click(string button)
+	static Action Click(string button, Menu menu, PauseMenu pause)
 	{
-		Menu menu = Find<Menu>();
-		PauseMenu pause = Find<PauseMenu>();
 		switch (button) {
 			case "new" when menu: return menu.StartGame;
 			case "continue" when menu: return menu.Load;
@@ -56,8 +54,10 @@ public static class Game
 		string command = words.Length > 0 ? words[0] : "";
 		string arg = words.Length > 1 ? words[1] : "";
 		float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float value);
+		Menu menu = Find<Menu>();
+		PauseMenu pause = Find<PauseMenu>();
 		MonoBehaviour button = Button(arg);
-		Action click = Click(arg);
+		Action click = Click(arg, menu, pause);
 		if (command == "wait") {
 			for (int i = 0; i < Math.Round(value / Engine.frame) && !Application.hasQuit; i++) Engine.Frame();
 		} else if (command == "press" && button is IPointerDownHandler down) {
@@ -66,15 +66,12 @@ public static class Game
 			up.OnPointerUp(new PointerEventData());
 		} else if (command == "click" && click != null) {
 			click();
-		} else if (command == "slide" && words.Length > 1 && (Find<Menu>() || Find<PauseMenu>())) {
-			Menu menu = Find<Menu>();
-			if (menu) {
-				menu.slider.value = value;
-				menu.SetSound(value);
-			} else {
-				Find<PauseMenu>().slider.value = value;
-				Find<PauseMenu>().SetSound(value);
-			}
+		} else if (command == "slide" && words.Length > 1 && menu) {
+			menu.slider.value = value;
+			menu.SetSound(value);
+		} else if (command == "slide" && words.Length > 1 && pause) {
+			pause.slider.value = value;
+			pause.SetSound(value);
 		} else if (command == "show") {
 			Console.WriteLine(Show());
 		} else if (command != "") {
