@@ -21,7 +21,7 @@ public class GameTests
 		Character.respawn = Menu.load = PauseMenu.gameIsPused = CameraController.hold = Boss.bossActive = false;
 		Time.timeScale = AudioListener.volume = 1f;
 		Global.sound = 0.5f;
-		Application.hasQuit = false;
+		Application.hasQuit = Cursor.visible = false;
 		typeof(Character).GetField("adCounting", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 1);
 		Game.Start();
 	}
