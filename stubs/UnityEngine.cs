@@ -51,7 +51,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var c = new T { gameObject = this, name = name };
+			var c = new T { gameObject = this };
 			components.Add(c);
 			return c;
 		}
@@ -121,7 +121,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero => new Vector2(0, 0);
-		public override string ToString() => FormattableString.Invariant($"({x:0.##}, {y:0.##})");
 	}
 
 	public struct Vector3
