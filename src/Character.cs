@@ -76,8 +76,8 @@ public class Character : Unit {
 	private const string gameOverAd = "AD_UNIT_ID_PLACEHOLDER";
 	private InterstitialAd ad;
 	/// <summary>
-	/// Static, so it counts scene loads; the ad is shown on every 15th load (15, 30, ...), and only
-	/// if it already loaded.
+	/// Static, so it counts scene loads; the ad is shown on every 15th load (15, 30, ...), once it
+	/// has loaded.
 	/// </summary>
 	private static int adCounting = 1;
 
@@ -102,10 +102,7 @@ public class Character : Unit {
 
 		if (adCounting % 15 == 0)
         {
-			if (ad.IsLoaded())
-            {
-				ad.Show();
-            }
+			ad.OnAdLoaded += (sender, args) => ad.Show();
 		}
 		adCounting++;
 

@@ -1,5 +1,6 @@
-// Stand-in for the Google Mobile Ads plug-in (an ad service, not rebuilt): no ads are fetched; loading
-// marks an ad loaded and showing or hiding one prints a line.
+// Stand-in for the Google Mobile Ads plug-in (an ad service, not rebuilt): no ads are fetched; an
+// interstitial's load answers at the next frame, as a request's answer comes later; showing or hiding
+// a banner and showing an interstitial print a line.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -35,10 +36,11 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd
 	{
-		bool loaded;
+		public event EventHandler<EventArgs> OnAdLoaded;
 		public InterstitialAd(string adUnitId) { }
-		public void LoadAd(AdRequest request) => loaded = true;
-		public bool IsLoaded() => loaded;
+		public void LoadAd(AdRequest request) => UnityEngine.Engine.callbacks.Enqueue(() => {
+			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+		});
 		public void Show() => Console.WriteLine("ad: interstitial shown");
 	}
 }
