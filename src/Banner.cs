@@ -28,4 +28,9 @@ public class Banner : MonoBehaviour
     {
         
     }
+
+    void OnDestroy()
+    {
+        bannerV.Destroy();
+    }
 }

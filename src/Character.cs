@@ -134,6 +134,10 @@ public class Character : Unit {
 	}
 
 
+	private void OnDestroy() {
+		ad.Destroy();
+	}
+
 	private void Awake() {
 		livebar = FindObjectOfType<LiveBar>();
 		bulletBar = FindObjectOfType<BulletBar>();
