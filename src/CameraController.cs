@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class CameraController : MonoBehaviour {
 
-	private int crouch;
+	private int once;
 	private Vector3 position;
 	[SerializeField]
 	private Transform target;
@@ -19,20 +19,20 @@ public class CameraController : MonoBehaviour {
 	}
 
 	private void Start() {
-		crouch = 0;
+		once = 0;
 	}
 
 	private void Update() {
 
-		// Runs once per scene load (crouch starts at 0), snapping to the target so the first frame
+		// Runs once per scene load (once starts at 0), snapping to the target so the first frame
 		// does not lerp in from afar.
-		while (crouch<1)
+		while (once<1)
         {
 			position = target.position;
 			position.z = -10f;
 			position.y += 1.5f;
 			transform.position = position;
-			crouch++;
+			once++;
         }
 
 		// Static flag: while set, the camera stops following the target.
