@@ -110,6 +110,6 @@ public class Avoidance : MonoBehaviour
         stonePosition.x = UnityEngine.Random.Range(291.5f, 311.5f);
         stonePosition.y = -71f;
         stonePosition.z = 0;
-        Stone penina = Instantiate(stone, stonePosition, block.transform.rotation);
+        Instantiate(stone, stonePosition, block.transform.rotation);
     }
 }
